@@ -36,12 +36,12 @@ public class ADManager : MonoBehaviour
         listenerVideo = new AdVideoListener();
         // One rewarded video is kept and reused; it is loaded here so it is ready before the first
         // request.
-        video = new HbAd(listenerVideo, HbAdType.REWARDVIDEO); //创建视频广告
+        video = new HbAd(listenerVideo, HbAdType.Video); //创建视频广告
         video.loadAd(adVideoID); //加载视频广告
         isADLoadFail = false;
 
         listenerBanner = new AdBannerListener();
-        banner = new HbAd(listenerBanner, HbAdType.BANNER);
+        banner = new HbAd(listenerBanner, HbAdType.Banner);
 
         // The banner is shown right away and then hidden by its listener because firstBanner is
         // true.
@@ -69,7 +69,7 @@ public class ADManager : MonoBehaviour
         // A fresh interstitial and listener are made on each call, and that listener advances the
         // level when the ad closes or fails.
         listenerInsert = new AdInterstitialListener();
-        var hbAd = new HbAd(listenerInsert, HbAdType.INTERSTITIAL);
+        var hbAd = new HbAd(listenerInsert, HbAdType.Interstial);
         hbAd.showAd(adInsertID);
     }
     //Video AD

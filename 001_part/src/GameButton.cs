@@ -215,7 +215,7 @@ public class GameButton : MonoBehaviour
                 GameObject.Find("GoodsIntroduce").GetComponent<Text>().text = "观看广告可以增加10小球哦";
                 GameObject.Find("Goods").transform.Find("JumpLevelText").gameObject.SetActive(false);
                 GameObject.Find("BuyGoodsButton").GetComponent<Image>().sprite = spriteAtlas.GetSprite("guankanshiping");
-                GameObject.Find("GameUI/GameScene/LevelName").GetComponent<Text>().text = "关卡 "+MyGameManager.levelName;
+                GameObject.Find("GameUI/GameScene/LevelName").GetComponent<Text>().text = "关卡 "+MyGameManager.levelNumb;
 
                 #endregion
             }

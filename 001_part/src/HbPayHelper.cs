@@ -4,7 +4,6 @@ using HbSdk.Api;
 using HbSdk.Pay;
 using HbSdk.Listener;
 using HbSdk.Type;
-using HbSdk.Model;
 
 /// <summary>
 /// Payment wrapper that hands every vendor callback string to the base class, which dispatches it

@@ -10,6 +10,35 @@ using UnityEngine;
 /// </summary>
 public static class LevelSystem
 {
+    /// <summary>
+    /// Counterpart of LoadTimeLevels for Level.xml: seeded once from the Resources text asset
+    /// "Level", then read from the saved copy. Only unlock="1" counts as unlocked.
+    /// </summary>
+    public static List<Level> LoadLevels()
+    {
+        XmlDocument xdoc = new XmlDocument();
+        string path = Application.persistentDataPath + "/Level.xml";
+        if (!File.Exists(path))
+        {
+            xdoc.LoadXml((Resources.Load("Level") as TextAsset).text);
+            File.AppendAllText(path, xdoc.InnerXml);
+        }
+        else
+        {
+            xdoc.Load(path);
+        }
+        List<Level> result = new List<Level>();
+        foreach (XmlElement xel in xdoc.DocumentElement.SelectNodes("/Levels/Level"))
+        {
+            Level level = new Level();
+            level.ID = xel.GetAttribute("id");
+            level.Name = xel.GetAttribute("name");
+            level.UnLock = xel.GetAttribute("unlock") == "1";
+            result.Add(level);
+        }
+        return result;
+    }
+
     public static List<LevelTime> LoadTimeLevels()
     {
 

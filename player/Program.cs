@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
     static int Main(string[] args)
     {
@@ -20,34 +20,51 @@ static class Program
                 data = args[i + 1];
             }
         }
-        Directory.CreateDirectory(data);
-        Application.persistentDataPath = Path.GetFullPath(data);
         Console.OutputEncoding = Encoding.UTF8;
-        Scenes.Register();
-        Host.Start(0);
+        Start(data);
         string line;
-        while (!Host.quit && (line = Console.ReadLine()) != null)
+        while ((line = Console.ReadLine()) != null && Execute(line))
         {
-            List<string> words = Split(line);
-            if (words.Count == 0)
-            {
-                continue;
-            }
-            Console.WriteLine("> " + line.Trim());
-            if (words[0] == "quit")
-            {
-                break;
-            }
-            try
-            {
-                Run(words);
-            }
-            catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
-            {
-                Console.WriteLine("bad command: " + line.Trim());
-            }
         }
         return 0;
+    }
+
+    /// <summary>
+    /// A fresh start of the game on a data folder: scene 0, nothing kept from an earlier start.
+    /// </summary>
+    public static void Start(string data)
+    {
+        Directory.CreateDirectory(data);
+        Application.persistentDataPath = Path.GetFullPath(data);
+        Host.Reset();
+        Scenes.Register();
+        Host.Start(0);
+    }
+
+    /// <summary>
+    /// Runs one typed command; false once the game has ended.
+    /// </summary>
+    public static bool Execute(string line)
+    {
+        List<string> words = Split(line);
+        if (words.Count == 0)
+        {
+            return !Host.quit;
+        }
+        Console.WriteLine("> " + line.Trim());
+        if (words[0] == "quit")
+        {
+            return false;
+        }
+        try
+        {
+            Run(words);
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
+        {
+            Console.WriteLine("bad command: " + line.Trim());
+        }
+        return !Host.quit;
     }
 
     /// <summary>

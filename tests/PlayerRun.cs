@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
 using Xunit;
 
 // The game keeps static state, so tests run one at a time.
@@ -63,5 +64,45 @@ static class PlayerRun
             }
         }
         return "(none for " + start + ")";
+    }
+}
+
+/// <summary>
+/// The player in this process, for a test that changes saved values while the game runs.
+/// </summary>
+class LiveGame
+{
+    public readonly string data = PlayerRun.NewData();
+
+    public LiveGame()
+    {
+        Do(() => Program.Start(data));
+    }
+
+    public string Do(string commands)
+    {
+        return Do(() =>
+        {
+            foreach (string line in commands.Split('\n'))
+            {
+                Program.Execute(line);
+            }
+        });
+    }
+
+    static string Do(System.Action action)
+    {
+        TextWriter before = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(before);
+        }
+        return output.ToString();
     }
 }

@@ -61,6 +61,27 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Forgets every object, prefab and pending event, as a fresh start of the program would.
+        /// </summary>
+        public static void Reset()
+        {
+            foreach (GameObject go in roots)
+            {
+                MarkDestroyed(go);
+            }
+            roots.Clear();
+            kept.Clear();
+            prefabs.Clear();
+            toDestroy.Clear();
+            coroutines.Clear();
+            invokes.Clear();
+            contacts.Clear();
+            nextFrame.Clear();
+            pendingScene = -1;
+            quit = false;
+        }
+
         public static void Start(int buildIndex)
         {
             LoadNow(buildIndex);

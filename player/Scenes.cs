@@ -190,19 +190,21 @@ static class Scenes
         record.tag = "RecordVelocity";
         Box(record, 60, 20, true);
         Box(At(Node(null, "RecordV"), 80, 200), 60, 20, true);
+        Box(At(Node(null, "SpeedTrigger", typeof(SphereSpeed)), 400, 460), 60, 20, true);
         GameObject plate = At(Node(null, "RoadTrigger", typeof(MoveRoadTrigger)), 650, 420);
         Box(plate, 60, 20, true);
         Sprite(plate, "Trigger1");
         Sprite(plate, "Trigger2").SetActive(false);
         GameObject road = At(Node(Node(null, "RoadMoves"), "RoadMove"), 60, 400);
         Box(At(Sprite(road, "RoadMove"), 60, 400), 80, 20, false);
-        At(Node(road, "EndPosition"), 60, 300);
+        At(Node(road, "EndPosition"), 60, 398);
         WormholeRoad(200, 350, 0);
         WormholeRoad(600, 350, 90);
 
         GameObject area2 = At(Ui(ui, "PlayObjArea"), 400, 300);
         ((RectTransform)area2.transform).sizeDelta = new Vector2(600, 300);
-        GameObject tools = Ui(ui, "PlaceObjectUI");
+        // The toolbar's own PlaceObject is never greyed, so taps reach it while the ball moves.
+        GameObject tools = Ui(ui, "PlaceObjectUI", typeof(PlaceObject));
         string[] names = { "OneBox", "TwoBox", "ThreeBox", "BlueWormhole", "YellowWormhole" };
         for (int i = 0; i < names.Length; i++)
         {

@@ -180,6 +180,10 @@ namespace UnityEngine
             {
                 // A script with no parameterless constructor is made uninitialised, as Unity does.
                 c = (Component)RuntimeHelpers.GetUninitializedObject(type);
+                if (c is Behaviour behaviour)
+                {
+                    behaviour.enabled = true;
+                }
             }
             Attach(c);
             Host.Added(c);

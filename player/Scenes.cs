@@ -250,7 +250,8 @@ static class Scenes
         Ui(timeUI, "ChallengeFail");
         Ui(timeUI, "ChallengeFinish");
 
-        Ui(Ui(gameUI, "Tip"), "TipContent").SetActive(false);
+        // Tip sits beside GameUI: the hint hides everything in GameUI but CloseTip and TipName.
+        Ui(Ui(ui, "Tip"), "TipContent").SetActive(false);
         Btn(gameUI, "CloseTip").SetActive(false);
         Label(gameUI, "TipName").SetActive(false);
 

@@ -76,6 +76,7 @@ class LiveGame
 
     public LiveGame()
     {
+        UnityEngine.Android.HbCUnity.adsFail = false;
         Do(() => Program.Start(data));
     }
 

@@ -20,6 +20,11 @@ namespace UnityEngine.Android
         /// </summary>
         public static string payAnswer = "onFail|unpaid";
 
+        /// <summary>
+        /// The ad network answers every load and show with onAdFailed while a test sets this.
+        /// </summary>
+        public static bool adsFail;
+
         // The native method names use Insert where the SDK's ad type is named Interstial.
         static readonly Dictionary<string, string> adTypes = new Dictionary<string, string>
         {
@@ -35,6 +40,10 @@ namespace UnityEngine.Android
             if (methodName == "pay")
             {
                 Answer("HbPayCallback", payAnswer);
+            }
+            else if (adsFail && (methodName.StartsWith("load") || methodName.StartsWith("show")) && adTypes.ContainsKey(methodName.Substring(4)))
+            {
+                Answer("HbCallback", adTypes[methodName.Substring(4)] + "|onAdFailed|no fill");
             }
             else if (methodName.StartsWith("load") && adTypes.ContainsKey(methodName.Substring(4)))
             {

@@ -7,11 +7,6 @@ using Xunit;
 /// </summary>
 public class LevelTests
 {
-    static string[] Lines(string output, string start)
-    {
-        return Array.FindAll(output.Split('\n'), l => l.StartsWith(start + ":"));
-    }
-
     [Fact]
     public void LevelStartSetsToolsButtonsTutorialNameSkinsAndAnalytics()
     {
@@ -65,14 +60,14 @@ public class LevelTests
     {
         string output = PlayerRun.Run(PlayerRun.ToLevel(8) + "drag OneBox 750 200\nshow OneBoxCount\nshow OneBox\n"
             + "drag OneBox 300 200\nshow \"BoxOne(Clone)\"\nshow OneBoxCount\ndrag OneBox 650 420\nshow OneBoxCount\nshow OneBox");
-        string[] counts = Lines(output, "OneBoxCount");
+        string[] counts = PlayerRun.Lines(output, "OneBoxCount");
         Assert.Contains("text=\"x2\"", counts[0]);
-        Assert.Contains("pos=(200, 60)", Lines(output, "OneBox")[0]);
+        Assert.Contains("pos=(200, 60)", PlayerRun.Lines(output, "OneBox")[0]);
         Assert.DoesNotContain("BoxOne(Clone): active=True sprite=BoxOne color=white state= pos=(650", output);
         Assert.Contains("pos=(300, 300)", PlayerRun.Line(output, "BoxOne(Clone)"));
         Assert.Contains("text=\"x1\"", counts[1]);
         Assert.Contains("text=\"x0\"", counts[2]);
-        Assert.Contains("color=grey", Lines(output, "OneBox")[1]);
+        Assert.Contains("color=grey", PlayerRun.Lines(output, "OneBox")[1]);
     }
 
     [Fact]
@@ -110,7 +105,7 @@ public class LevelTests
             + "tap 300 300\ntap 300 300\nwait 0.2\nshow \"BoxOne(Clone)\"\nwait 0.1\nshow \"BoxOne(Clone)\"\nwait 0.1\nshow OneBoxCount\nshow OneBox\n"
             + "wait 0.6\ndrag BlueWormhole 500 60\ntap 200 350\nwait 1\ntap 200 350\ntap 200 350\nshow \"RoadWormhole(Clone)\"\nwait 0.45\nshow \"Wormhole(Clone)\"\nshow \"RoadWormhole(Clone)\"\n"
             + "click BeginButton\ntap 50 550\ntap 50 550\nshow Warn");
-        string[] boxes = Lines(output, "BoxOne(Clone)");
+        string[] boxes = PlayerRun.Lines(output, "BoxOne(Clone)");
         Assert.Equal(2, boxes.Length);
         Assert.Contains("state=TakeBack", boxes[1]);
         Assert.Contains("BoxOne(Clone) not found", output);
@@ -161,7 +156,7 @@ public class LevelTests
         string output = PlayerRun.Run(PlayerRun.ToLevel(37) + "drag OneBox 300 200\nenter GameArea \"BoxOne(Clone)\"\nclick BeginButton\nmove Sphere 100 100\n"
             + "click BackButton\nshow Sphere\nshow OneBox\nclick BeginButton\nmove Sphere 100 100\nenter GameArea Sphere\nexit GameArea Sphere\nshow Sphere\n"
             + "exit GameArea \"BoxOne(Clone)\"\nwait 0.1\nshow \"BoxOne(Clone)\"\nshow OneBoxCount");
-        foreach (string sphere in Lines(output, "Sphere"))
+        foreach (string sphere in PlayerRun.Lines(output, "Sphere"))
         {
             Assert.EndsWith("pos=(400, 520)", sphere);
             Assert.DoesNotContain("velocity", sphere);
@@ -179,7 +174,7 @@ public class LevelTests
             + "push Sphere 0.6 0.6\nenter RecordV Sphere\nhit Sphere \"BoxThree(Clone)\" 0 1\nshow \"BoxThree(Clone)\"\n"
             + "push Sphere 0.8 0.8\nenter RecordV Sphere\nhit Sphere \"BoxThree(Clone)\" 0 1\nshow \"BoxThree(Clone)\"\nwait 0.2\nshow \"BoxThree(Clone)\"");
         Assert.Contains("velocity=(3, 4)", PlayerRun.Line(output, "Sphere"));
-        string[] glass = Lines(output, "BoxThree(Clone)");
+        string[] glass = PlayerRun.Lines(output, "BoxThree(Clone)");
         Assert.Contains("pos=(300, 300)", glass[0]);
         Assert.Contains("pos=(-8, -8)", glass[1]);
         Assert.Contains("pos=(500, 300)", glass[2]);
@@ -191,8 +186,8 @@ public class LevelTests
         string output = PlayerRun.Run(PlayerRun.ToLevel(37) + "drag OneBox 300 200\ndrag OneBox 400 200\nenter RoadTrigger \"BoxOne(Clone)\"\n"
             + "click BeginButton\nenter RoadTrigger Sphere\nwait 1\nshow Trigger2\nshow RoadMoves/RoadMove/RoadMove\nexit RoadTrigger Sphere\nwait 1\nshow Trigger2\n"
             + "show RoadMoves/RoadMove/RoadMove\nexit RoadTrigger \"BoxOne(Clone)\"\nwait 1\nshow Trigger1\nshow RoadMoves/RoadMove/RoadMove");
-        string[] plate = Lines(output, "Trigger2");
-        string[] road = Lines(output, "RoadMoves/RoadMove/RoadMove");
+        string[] plate = PlayerRun.Lines(output, "Trigger2");
+        string[] road = PlayerRun.Lines(output, "RoadMoves/RoadMove/RoadMove");
         Assert.Contains("active=True", plate[0]);
         Assert.Contains("active=True", plate[1]);
         Assert.EndsWith("pos=(60, 398)", road[0]);
@@ -257,17 +252,17 @@ public class LevelTests
     public void TheFirstLevelTutorialAndTheWormholeTutorialStepThrough()
     {
         string output = PlayerRun.Run(PlayerRun.ToLevel(1) + "show ReturnMenuButton\ndrag OneBox 300 200\nshow Teach\nshow TeachText\nclick BeginButton\nshow Teach\nshow ReturnMenuButton\nshow ReplayButton");
-        string[] teach = Lines(output, "Teach");
-        Assert.Contains("active=False", Lines(output, "ReturnMenuButton")[0]);
+        string[] teach = PlayerRun.Lines(output, "Teach");
+        Assert.Contains("active=False", PlayerRun.Lines(output, "ReturnMenuButton")[0]);
         Assert.Contains("state=PlayTwo", teach[0]);
         Assert.Contains("点击按钮使小球降落", PlayerRun.Line(output, "TeachText"));
         Assert.Contains("state=StopTwo", teach[1]);
-        Assert.Contains("active=True", Lines(output, "ReturnMenuButton")[1]);
+        Assert.Contains("active=True", PlayerRun.Lines(output, "ReturnMenuButton")[1]);
         Assert.Contains("active=True", PlayerRun.Line(output, "ReplayButton"));
 
         string worm = PlayerRun.Run(PlayerRun.ToLevel(19) + "show TeachWorm\nshow TeachText\ndrag YellowWormhole 600 60\nshow TeachWorm\nshow TeachText\ntap 600 350\nshow TeachWorm\nshow TeachText");
-        string[] steps = Lines(worm, "TeachWorm");
-        string[] texts = Lines(worm, "TeachText");
+        string[] steps = PlayerRun.Lines(worm, "TeachWorm");
+        string[] texts = PlayerRun.Lines(worm, "TeachText");
         Assert.Contains("state=PlayOneWorm", steps[0]);
         Assert.Contains("红色虫洞", texts[0]);
         Assert.Contains("state=PlayTwoWorm", steps[1]);

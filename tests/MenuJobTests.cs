@@ -75,13 +75,13 @@ public class MenuJobTests
         string output = PlayerRun.Run(PlayerRun.ToMenu + "click Silence\nshow BackgroundMusic\nshow Silence\nclick Silence\nshow Silence\nclick Silence\n"
             + "click \"LevelUI/SeleLevUI/Level/Level 1\"\nwait 0.6\nshow SilenceButton\nclick SilenceButton\nshow BackgroundMusic\nshow SilenceButton");
         Assert.Contains("playing=False", PlayerRun.Line(output, "BackgroundMusic"));
-        string[] lines = output.Split('\n');
-        Assert.Contains(Array.FindAll(lines, l => l.StartsWith("Silence:")), l => l.Contains("sprite=Silence "));
-        Assert.Contains(Array.FindAll(lines, l => l.StartsWith("Silence:")), l => l.Contains("sprite=NoSilence "));
-        string[] level = Array.FindAll(lines, l => l.StartsWith("SilenceButton:"));
+        string[] menu = PlayerRun.Lines(output, "Silence");
+        Assert.Contains("sprite=Silence ", menu[0]);
+        Assert.Contains("sprite=NoSilence ", menu[1]);
+        string[] level = PlayerRun.Lines(output, "SilenceButton");
         Assert.Contains("sprite=Silence ", level[0]);
         Assert.Contains("sprite=NoSilence ", level[1]);
-        Assert.Contains("playing=True", Array.FindLast(lines, l => l.StartsWith("BackgroundMusic:")));
+        Assert.Contains("playing=True", PlayerRun.Lines(output, "BackgroundMusic")[1]);
     }
 
     [Fact]
@@ -108,11 +108,11 @@ public class MenuJobTests
             + "click LevelChapter1\nclick \"Level/Level 2\"\nwait 1\nclick \"Level/Level 1\"\nwait 0.4\nshow LevelName\nwait 0.2\nshow LevelName");
         Assert.Contains("active=True", PlayerRun.Line(output, "Level/Level 21"));
         Assert.Contains("active=False", PlayerRun.Line(output, "Level/Level 20"));
-        string[] states = Array.FindAll(output.Split('\n'), l => l.StartsWith("LevelUI:"));
+        string[] states = PlayerRun.Lines(output, "LevelUI");
         Assert.Contains("state=Small", states[0]);
         Assert.Contains("state=Close", states[1]);
         Assert.Contains("Level/Level 2 is not clickable", output);
-        string[] names = Array.FindAll(output.Split('\n'), l => l.StartsWith("LevelName:"));
+        string[] names = PlayerRun.Lines(output, "LevelName");
         Assert.Contains("not found", output.Substring(output.IndexOf("> show LevelName")));
         Assert.Contains("text=\"关卡 1\"", names[0]);
         Assert.Single(names);

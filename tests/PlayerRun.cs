@@ -52,6 +52,14 @@ static class PlayerRun
     }
 
     /// <summary>
+    /// Every line the show commands printed for this path, in order.
+    /// </summary>
+    public static string[] Lines(string output, string start)
+    {
+        return Array.FindAll(output.Split('\n'), l => l.StartsWith(start + ":"));
+    }
+
+    /// <summary>
     /// The line a show or pref command printed for this path or key.
     /// </summary>
     public static string Line(string output, string start)

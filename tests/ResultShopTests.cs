@@ -132,7 +132,7 @@ public class ResultShopTests
     {
         string output = PlayerRun.Run(PlayerRun.ToLevel(2) + "wait 9\n" + Goal + "click ReachTeachBtn\nwait 0.6\nshow LevelName\n" + Goal
             + "click ReachDesTimeUI/BtnTwo/RepeatButton\nshow LevelName\nclick ReplayButton\nshow LevelName\nclick ReturnMenuButton\nwait 0.4\nshow LevelName\nwait 0.2\nshow StartGamBtn", TimeRewardTaken(3));
-        string[] names = Array.FindAll(output.Split('\n'), l => l.StartsWith("LevelName:"));
+        string[] names = PlayerRun.Lines(output, "LevelName");
         Assert.Contains("text=\"关卡 3\"", names[0]);
         Assert.Contains("text=\"关卡 3\"", names[1]);
         Assert.Contains("text=\"关卡 3\"", names[2]);
@@ -151,9 +151,9 @@ public class ResultShopTests
         string output = PlayerRun.Run(PlayerRun.ToLevel(2) + "click TipsButton\npref sphereNum\nshow TipContent\nshow GameScene\nshow CloseTip\nshow TipName\n"
             + "click CloseTip\nshow GameScene\nshow CloseTip\nshow Teach\nshow TipContent");
         Assert.Equal("sphereNum=11111101", PlayerRun.Line(output, "sphereNum"));
-        string[] scene = Array.FindAll(output.Split('\n'), l => l.StartsWith("GameScene:"));
-        string[] close = Array.FindAll(output.Split('\n'), l => l.StartsWith("CloseTip:"));
-        string[] tip = Array.FindAll(output.Split('\n'), l => l.StartsWith("TipContent:"));
+        string[] scene = PlayerRun.Lines(output, "GameScene");
+        string[] close = PlayerRun.Lines(output, "CloseTip");
+        string[] tip = PlayerRun.Lines(output, "TipContent");
         Assert.Contains("active=True", tip[0]);
         Assert.Contains("active=False", scene[0]);
         Assert.Contains("active=True", close[0]);
@@ -182,8 +182,8 @@ public class ResultShopTests
     {
         string output = PlayerRun.Run(PlayerRun.ToLevel(2) + "click ShopOpenButton\nshow ShopUI\nclick SphereSkin\nshow Tool1\nclick BackgroundSkin\nshow Tool1\nclick Tools\nshow Tool1\n"
             + "click ShopCloseButton\nclick BeginButton\nclick ShopOpenButton\nshow ShopUI\nshow Warn");
-        string[] shop = Array.FindAll(output.Split('\n'), l => l.StartsWith("ShopUI:"));
-        string[] tiles = Array.FindAll(output.Split('\n'), l => l.StartsWith("Tool1:"));
+        string[] shop = PlayerRun.Lines(output, "ShopUI");
+        string[] tiles = PlayerRun.Lines(output, "Tool1");
         Assert.Contains("state=Open", shop[0]);
         Assert.Contains("sprite=Skin_5", tiles[0]);
         Assert.Contains("sprite=Skin_4", tiles[1]);
@@ -229,7 +229,7 @@ public class ResultShopTests
         string output = game.Do("click SphereSkin\nclick Tool2\nclick BuyGoodsButton\nshow Sphere\nclick BuyGoodsButton\nshow Sphere");
         Assert.Equal(5000 - 410 - 600, PlayerPrefs.GetInt("sphereNum"));
         Assert.Equal(2, PlayerPrefs.GetInt("sphereSkin"));
-        string[] sphere = Array.FindAll(output.Split('\n'), l => l.StartsWith("Sphere:"));
+        string[] sphere = PlayerRun.Lines(output, "Sphere");
         Assert.Contains("sprite=tool.1_0", sphere[0]);
         Assert.Contains("sprite=Skin1_1", sphere[1]);
         output = game.Do("click BackgroundSkin\nclick Tool3\nclick BuyGoodsButton\nclick BuyGoodsButton\nshow 太空背景");

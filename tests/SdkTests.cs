@@ -36,6 +36,7 @@ public class SdkTests
 
     public SdkTests()
     {
+        Host.Reset();
         Host.RegisterScene(100, () => new GameObject("HBCallObj", typeof(HbAdHelper), typeof(HbPayHelper)));
         Host.Start(100);
         callObj = GameObject.Find("HBCallObj");

@@ -16,17 +16,7 @@ public static class LevelSystem
     /// </summary>
     public static List<Level> LoadLevels()
     {
-        XmlDocument xdoc = new XmlDocument();
-        string path = Application.persistentDataPath + "/Level.xml";
-        if (!File.Exists(path))
-        {
-            xdoc.LoadXml((Resources.Load("Level") as TextAsset).text);
-            File.AppendAllText(path, xdoc.InnerXml);
-        }
-        else
-        {
-            xdoc.Load(path);
-        }
+        XmlDocument xdoc = LoadSaved("Level");
         List<Level> result = new List<Level>();
         foreach (XmlElement xel in xdoc.DocumentElement.SelectNodes("/Levels/Level"))
         {
@@ -39,16 +29,17 @@ public static class LevelSystem
         return result;
     }
 
-    public static List<LevelTime> LoadTimeLevels()
+    /// <summary>
+    /// The saved NAME.xml. On first run the file is seeded from the Resources text asset NAME.
+    /// Later runs read the saved copy, so changes in the asset do not reach existing installs.
+    /// </summary>
+    static XmlDocument LoadSaved(string name)
     {
-
         XmlDocument xdoc = new XmlDocument();
-        string path = Application.persistentDataPath + "/LevelTime.xml";
-        // On first run the file is seeded from the Resources text asset "LevelTime". Later runs
-        // read the saved copy, so changes in the asset do not reach existing installs.
+        string path = Application.persistentDataPath + "/" + name + ".xml";
         if (!File.Exists(path))
         {
-            xdoc.LoadXml((Resources.Load("LevelTime") as TextAsset).text);
+            xdoc.LoadXml((Resources.Load(name) as TextAsset).text);
             // AppendAllText is only reached when the file does not exist, so in practice it writes
             // a fresh file.
             File.AppendAllText(path, xdoc.InnerXml);
@@ -57,6 +48,13 @@ public static class LevelSystem
         {
             xdoc.Load(path);
         }
+        return xdoc;
+    }
+
+    public static List<LevelTime> LoadTimeLevels()
+    {
+
+        XmlDocument xdoc = LoadSaved("LevelTime");
         //文档节点定位
         XmlNodeList xlist = xdoc.DocumentElement.SelectNodes("/Levels/Level");
         List<LevelTime> result = new List<LevelTime>();

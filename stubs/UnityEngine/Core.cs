@@ -372,7 +372,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentTransform; } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
 
         public Vector3 position
         {

@@ -17,7 +17,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return Host.FrameTime; } }
-        public static float time { get { return Host.time; } }
         public static float realtimeSinceStartup { get { return Host.time; } }
     }
 

@@ -248,7 +248,7 @@ public static class Program
 
     static void Show(string path)
     {
-        GameObject go = GameObject.Find(path) ?? Host.Find(path, true);
+        GameObject go = GameObject.Find(path) ?? Host.FindAny(path);
         if (go == null)
         {
             Console.WriteLine(path + " not found");

@@ -257,29 +257,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// GameObject.Find's path rule, here also over inactive objects when asked.
+        /// GameObject.Find's path rule over every object, inactive ones too.
         /// </summary>
-        public static GameObject Find(string path, bool includeInactive)
+        public static GameObject FindAny(string path)
         {
-            if (!includeInactive)
-            {
-                return GameObject.Find(path);
-            }
-            List<GameObject> all = new List<GameObject>();
-            foreach (GameObject go in roots)
-            {
-                CollectAll(go.transform, all);
-            }
-            return all.Find(go => GameObject.Matches(go, path));
-        }
-
-        static void CollectAll(Transform t, List<GameObject> into)
-        {
-            into.Add(t.gameObject);
-            foreach (Transform child in t.children)
-            {
-                CollectAll(child, into);
-            }
+            return Objects(false).Find(go => GameObject.Matches(go, path));
         }
 
         public static void Send(GameObject go, string method, object value)
@@ -287,26 +269,34 @@ namespace UnityEngine
             SendMessage(go, method, value, false);
         }
 
-        internal static IEnumerable<GameObject> ActiveObjects()
+        internal static List<GameObject> ActiveObjects()
+        {
+            return Objects(true);
+        }
+
+        /// <summary>
+        /// Every object in hierarchy order; with activeOnly, an inactive object hides its subtree.
+        /// </summary>
+        static List<GameObject> Objects(bool activeOnly)
         {
             List<GameObject> all = new List<GameObject>();
             foreach (GameObject go in roots)
             {
-                CollectActive(go.transform, all);
+                Collect(go.transform, all, activeOnly);
             }
             return all;
         }
 
-        static void CollectActive(Transform t, List<GameObject> into)
+        static void Collect(Transform t, List<GameObject> into, bool activeOnly)
         {
-            if (!t.gameObject.activeSelf || t.gameObject.destroyed)
+            if (activeOnly && (!t.gameObject.activeSelf || t.gameObject.destroyed))
             {
                 return;
             }
             into.Add(t.gameObject);
             foreach (Transform child in t.children)
             {
-                CollectActive(child, into);
+                Collect(child, into, activeOnly);
             }
         }
 

@@ -1,6 +1,7 @@
 // Does Unity's part for the game: builds scene 0 (logo), 1 (menu), 2 to 61 (levels 1 to 60, one
-// layout) and the prefabs in code, with just the objects, names, tags and inspector fields the
-// scripts look up. A stand-in for the Unity editor's scenes; art is blank placeholder sprites.
+// layout; level 19 holds its wormhole entrance) and the prefabs in code, with just the objects,
+// names, tags and inspector fields the scripts look up. A stand-in for the Unity editor's scenes;
+// art is blank placeholder sprites.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -198,7 +199,18 @@ static class Scenes
         GameObject road = At(Node(Node(null, "RoadMoves"), "RoadMove"), 60, 400);
         Box(At(Sprite(road, "RoadMove"), 60, 400), 80, 20, false);
         At(Node(road, "EndPosition"), 60, 398);
-        WormholeRoad(200, 350, 0);
+        // Level 19 (build index 20) offers only the exit: its scene holds the entrance, solid
+        // until the exit is placed, as PlaceObject leaves a lone entrance.
+        if (Host.activeScene == 20)
+        {
+            GameObject entrance = At(Wormhole(), 200, 350);
+            entrance.name = "Wormhole(Clone)";
+            entrance.GetComponent<BoxCollider2D>().isTrigger = false;
+        }
+        else
+        {
+            WormholeRoad(200, 350, 0);
+        }
         WormholeRoad(600, 350, 90);
 
         GameObject area2 = At(Ui(ui, "PlayObjArea"), 400, 300);
@@ -286,6 +298,13 @@ static class Scenes
         Box(road, 50, 50, false);
     }
 
+    static GameObject Wormhole()
+    {
+        GameObject go = Sprite(null, "Wormhole", typeof(Animator), typeof(WormholeEntrance));
+        Box(go, 50, 50, true);
+        return go;
+    }
+
     static void RegisterPrefabs()
     {
         foreach (string box in new[] { "BoxOne", "BoxTwo", "BoxThree" })
@@ -297,12 +316,7 @@ static class Scenes
                 return go;
             });
         }
-        Host.RegisterPrefab("Obj/Wormhole", () =>
-        {
-            GameObject go = Sprite(null, "Wormhole", typeof(Animator), typeof(WormholeEntrance));
-            Box(go, 50, 50, true);
-            return go;
-        });
+        Host.RegisterPrefab("Obj/Wormhole", Wormhole);
         Host.RegisterPrefab("Obj/Wormhole2", () =>
         {
             GameObject go = Sprite(null, "Wormhole2", typeof(Animator));

@@ -260,7 +260,7 @@ public class LevelTests
         Assert.Contains("active=True", PlayerRun.Lines(output, "ReturnMenuButton")[1]);
         Assert.Contains("active=True", PlayerRun.Line(output, "ReplayButton"));
 
-        string worm = PlayerRun.Run(PlayerRun.ToLevel(19) + "show TeachWorm\nshow TeachText\ndrag YellowWormhole 600 60\nshow TeachWorm\nshow TeachText\ntap 600 350\nshow TeachWorm\nshow TeachText");
+        string worm = PlayerRun.Run(PlayerRun.ToLevel(19) + "show TeachWorm\nshow TeachText\ndrag YellowWormhole 600 60\nshow TeachWorm\nshow TeachText\ntap 600 350\nshow TeachWorm\nshow TeachText\nclick BeginButton\nshow Sphere\npref sphereNum");
         string[] steps = PlayerRun.Lines(worm, "TeachWorm");
         string[] texts = PlayerRun.Lines(worm, "TeachText");
         Assert.Contains("state=PlayOneWorm", steps[0]);
@@ -269,5 +269,8 @@ public class LevelTests
         Assert.Contains("点击特殊地形放置红色虫洞", texts[1]);
         Assert.Contains("state=PlayTwo", steps[2]);
         Assert.Contains("点击按钮使小球降落", texts[2]);
+        // The scene's own entrance and the placed exit make the wormhole whole, so the ball drops.
+        Assert.Contains("velocity=(0, 0)", PlayerRun.Line(worm, "Sphere"));
+        Assert.Contains("sphereNum=11111110", worm);
     }
 }

@@ -91,10 +91,10 @@ public class LevelTests
         Assert.Contains("pos=(200, 350)", PlayerRun.Line(output, "Wormhole(Clone)"));
         Assert.Contains("color=grey", PlayerRun.Line(output, "BlueWormhole"));
         Assert.Contains("虫洞未放置完全", PlayerRun.Line(output, "Warn"));
-        Assert.Equal("sphereNum=11111111", PlayerRun.Line(output, "sphereNum"));
+        Assert.Equal("sphereNum=5", PlayerRun.Line(output, "sphereNum"));
         Assert.Contains("pos=(600, 350)", PlayerRun.Line(output, "Wormhole2(Clone)"));
         Assert.Contains("RoadWormhole not found", output);
-        Assert.Contains("sphereNum=11111110", output);
+        Assert.Contains("sphereNum=4", output);
     }
 
     [Fact]
@@ -125,7 +125,7 @@ public class LevelTests
         string output = game.Do("click BeginButton\nshow Sphere\nshow OneBox");
         Assert.Contains("velocity=(0, 0)", PlayerRun.Line(output, "Sphere"));
         Assert.Contains("color=grey", PlayerRun.Line(output, "OneBox"));
-        Assert.Equal(11111110, PlayerPrefs.GetInt("sphereNum"));
+        Assert.Equal(4, PlayerPrefs.GetInt("sphereNum"));
         foreach ((string key, int spent) in new[] { ("consumeSphereCop", 0), ("consumeSphere", 1) })
         {
             game.Do("click BackButton");
@@ -271,6 +271,6 @@ public class LevelTests
         Assert.Contains("点击按钮使小球降落", texts[2]);
         // The scene's own entrance and the placed exit make the wormhole whole, so the ball drops.
         Assert.Contains("velocity=(0, 0)", PlayerRun.Line(worm, "Sphere"));
-        Assert.Contains("sphereNum=11111110", worm);
+        Assert.Contains("sphereNum=4", worm);
     }
 }

@@ -24,7 +24,7 @@ public class MenuJobTests
         Assert.Contains("state=In", PlayerRun.Line(output, "LoginScene"));
         Assert.Contains("color=white", PlayerRun.Line(output, "Day1"));
         Assert.Contains("color=grey", PlayerRun.Line(output, "Day2"));
-        Assert.Equal("sphereNum=11111131", PlayerRun.Line(output, "sphereNum"));
+        Assert.Equal("sphereNum=25", PlayerRun.Line(output, "sphereNum"));
         Assert.Contains("state=Out", PlayerRun.Line(output, "MenuUI/LoginScene"));
     }
 
@@ -103,9 +103,11 @@ public class MenuJobTests
     [Fact]
     public void LevelSelectShowsAChapterShrinksClosesAndLoadsAnUnlockedLevel()
     {
+        string data = PlayerRun.NewData();
+        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "sphereNum=5\ncupNum=19\n");
         string output = PlayerRun.Run(PlayerRun.ToMenu + "click SelectLevelButton\nclick CloseLevUIButton\nshow LevelUI\nclick CloseLevUIButton\nshow LevelUI\n"
             + "click SelectLevelButton\nclick LevelChapter2\nshow \"Level/Level 21\"\nshow \"Level/Level 20\"\n"
-            + "click LevelChapter1\nclick \"Level/Level 2\"\nwait 1\nclick \"Level/Level 1\"\nwait 0.4\nshow LevelName\nwait 0.2\nshow LevelName");
+            + "click LevelChapter1\nclick \"Level/Level 2\"\nwait 1\nclick \"Level/Level 1\"\nwait 0.4\nshow LevelName\nwait 0.2\nshow LevelName", data);
         Assert.Contains("active=True", PlayerRun.Line(output, "Level/Level 21"));
         Assert.Contains("active=False", PlayerRun.Line(output, "Level/Level 20"));
         string[] states = PlayerRun.Lines(output, "LevelUI");
@@ -158,9 +160,9 @@ public class MenuJobTests
     {
         string data = PlayerRun.NewData();
         string output = PlayerRun.Run(PlayerRun.ToMenu + "click Button\npref sphereNum\npref cupNum\nshow PowerNum\nclick UnLock51\nwait 0.2\nshow \"Level/Level 51\"\nshow \"Level/Level 52\"", data);
-        Assert.Equal("sphereNum=11112111", PlayerRun.Line(output, "sphereNum"));
-        Assert.Equal("cupNum=11111121", PlayerRun.Line(output, "cupNum"));
-        Assert.Contains("text=\"X11111121\"", PlayerRun.Line(output, "PowerNum"));
+        Assert.Equal("sphereNum=1005", PlayerRun.Line(output, "sphereNum"));
+        Assert.Equal("cupNum=10", PlayerRun.Line(output, "cupNum"));
+        Assert.Contains("text=\"X10\"", PlayerRun.Line(output, "PowerNum"));
         Assert.Equal(3, output.Split("Scene loaded: 1").Length);
         Assert.Contains("button=enabled", PlayerRun.Line(output, "Level/Level 51"));
         Assert.Contains("button=disabled", PlayerRun.Line(output, "Level/Level 52"));

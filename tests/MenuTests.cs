@@ -26,12 +26,18 @@ public class MenuTests
         Assert.Contains("active=False", PlayerRun.Line(output, "Level 1/Image"));
         Assert.Contains("active=True", PlayerRun.Line(output, "Level 2/Image"));
         Assert.Contains("velocity=", PlayerRun.Line(output, "Sphere"));
-        Assert.Contains("text=\"X11111111\"", PlayerRun.Line(output, "SphereNum"));
+        Assert.Contains("text=\"X5\"", PlayerRun.Line(output, "SphereNum"));
         Assert.Equal("buySphereSkin1=2", PlayerRun.Line(output, "buySphereSkin1"));
         Assert.Equal(2, output.Split("HbCUnity.onEvent(activity, myeventId)").Length - 1);
         int load = output.IndexOf("HbCUnity.loadVideo(activity, YOUR_VIDEO_AD_ID)");
         int show = output.IndexOf("HbCUnity.showBanner(activity, YOUR_BANNER_AD_ID)");
         int hide = output.IndexOf("HbCUnity.visibilityBanner(activity, False)");
         Assert.True(load > 0 && show > load && hide > show);
+
+        // A later start keeps the saved ball and cup counts.
+        File.AppendAllText(Path.Combine(data, "PlayerPrefs.txt"), "sphereNum=42\ncupNum=7\n");
+        output = PlayerRun.Run(PlayerRun.ToMenu + "show SphereNum\nshow PowerNum", data);
+        Assert.Contains("text=\"X42\"", PlayerRun.Line(output, "SphereNum"));
+        Assert.Contains("text=\"X7\"", PlayerRun.Line(output, "PowerNum"));
     }
 }

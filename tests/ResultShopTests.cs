@@ -42,7 +42,7 @@ public class ResultShopTests
         int roll = int.Parse(PlayerRun.Line(output, "RewardNum").Split('"')[1]);
         Assert.InRange(roll, 1, 4);
         Assert.Contains("active=False", PlayerRun.Line(output, "GetFourfoldRewardBtn"));
-        Assert.Equal("sphereNum=" + (11111110 + roll), PlayerRun.Line(output, "sphereNum"));
+        Assert.Equal("sphereNum=" + (4 + roll), PlayerRun.Line(output, "sphereNum"));
         Assert.Contains("active=True", PlayerRun.Line(output, "ReachDesTimeUI"));
         Assert.Contains("id=\"52\" name=\"52\" unlock=\"1\"", File.ReadAllText(Path.Combine(data, "Level.xml")));
     }
@@ -54,13 +54,13 @@ public class ResultShopTests
             + "click GetFourfoldRewardBtn\npref sphereNum\nshow ReachDesTimeUI");
         int roll = int.Parse(PlayerRun.Line(first, "RewardNum").Split('"')[1]);
         Assert.Contains("active=False", PlayerRun.Line(first, "GetRewardBtn"));
-        Assert.Equal("sphereNum=" + (11111110 + 4 * roll), PlayerRun.Line(first, "sphereNum"));
+        Assert.Equal("sphereNum=" + (4 + 4 * roll), PlayerRun.Line(first, "sphereNum"));
         Assert.Contains("active=True", PlayerRun.Line(first, "ReachDesTimeUI"));
 
         string later = PlayerRun.Run(PlayerRun.ToLevel(51) + Goal + "click CloseChest\nshow RewardNum\nclick GetFourfoldRewardADBtn\nwait 0.1\npref sphereNum\nshow ReachDesTimeUI");
         roll = int.Parse(PlayerRun.Line(later, "RewardNum").Split('"')[1]);
         Assert.Contains("HbCUnity.showVideo(activity, YOUR_VIDEO_AD_ID)", later);
-        Assert.Equal("sphereNum=" + (11111110 + 4 * roll), PlayerRun.Line(later, "sphereNum"));
+        Assert.Equal("sphereNum=" + (4 + 4 * roll), PlayerRun.Line(later, "sphereNum"));
         Assert.Contains("active=True", PlayerRun.Line(later, "ReachDesTimeUI"));
     }
 
@@ -103,7 +103,7 @@ public class ResultShopTests
         string teach = PlayerRun.Run(PlayerRun.ToLevel(1) + "drag OneBox 300 200\n" + Goal + "click CloseChest\nclick GetFourfoldRewardBtn\nshow GetTimeReward\n"
             + "click GetTimeReward\npref cupNum\nshow PowerChangeNum\nwait 1.1\nshow ReachDesTeachUI\nshow EndText", data);
         Assert.Contains("active=True", PlayerRun.Line(teach, "GetTimeReward"));
-        Assert.Equal("cupNum=11111112", PlayerRun.Line(teach, "cupNum"));
+        Assert.Equal("cupNum=1", PlayerRun.Line(teach, "cupNum"));
         Assert.Contains("text=\"+1\"", PlayerRun.Line(teach, "PowerChangeNum"));
         Assert.Contains("active=True", PlayerRun.Line(teach, "ReachDesTeachUI"));
         Assert.Contains("id=\"1\" name=\"1\" TimeRequest=\"1\"", File.ReadAllText(Path.Combine(data, "LevelTime.xml")));
@@ -148,9 +148,11 @@ public class ResultShopTests
     [Fact]
     public void AHintCostsTenBallsAndCloseTipRestoresTheLevel()
     {
+        string data = PlayerRun.NewData();
+        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "sphereNum=15\n");
         string output = PlayerRun.Run(PlayerRun.ToLevel(2) + "click TipsButton\npref sphereNum\nshow TipContent\nshow GameScene\nshow CloseTip\nshow TipName\n"
-            + "click CloseTip\nshow GameScene\nshow CloseTip\nshow Teach\nshow TipContent");
-        Assert.Equal("sphereNum=11111101", PlayerRun.Line(output, "sphereNum"));
+            + "click CloseTip\nshow GameScene\nshow CloseTip\nshow Teach\nshow TipContent", data);
+        Assert.Equal("sphereNum=5", PlayerRun.Line(output, "sphereNum"));
         string[] scene = PlayerRun.Lines(output, "GameScene");
         string[] close = PlayerRun.Lines(output, "CloseTip");
         string[] tip = PlayerRun.Lines(output, "TipContent");
@@ -219,6 +221,7 @@ public class ResultShopTests
         LiveGame game = new LiveGame();
         game.Do(PlayerRun.ToLevel(2) + "click ShopOpenButton");
         PlayerPrefs.SetInt("sphereNum", 5000);
+        PlayerPrefs.SetInt("cupNum", 40);
         game.Do("click Tools\nclick Tool1\nclick BuyGoodsButton");
         Assert.Equal(1, PlayerPrefs.GetInt("jumpLevel"));
         game.Do("click Tool2\nclick BuyGoodsButton\nclick Tool3\nclick BuyGoodsButton");
@@ -248,13 +251,15 @@ public class ResultShopTests
     {
         string output = PlayerRun.Run(PlayerRun.ToLevel(2) + "click ShopOpenButton\nclick Tool4\nshow BuyGoodsButton\nclick BuyGoodsButton\nwait 0.1\npref sphereNum");
         Assert.Contains("sprite=guankanshiping", PlayerRun.Line(output, "BuyGoodsButton"));
-        Assert.Equal("sphereNum=11111121", PlayerRun.Line(output, "sphereNum"));
+        Assert.Equal("sphereNum=15", PlayerRun.Line(output, "sphereNum"));
     }
 
     [Fact]
     public void ASkipLoadsTheNextLevelButNotInLevelOne()
     {
-        string first = PlayerRun.Run(PlayerRun.ToLevel(1) + "click ShopOpenButton\nclick Tool1\nclick BuyGoodsButton\npref jumpLevel\nclick BuyGoodsButton\nshow Warn\npref jumpLevel");
+        string rich = PlayerRun.NewData();
+        File.WriteAllText(Path.Combine(rich, "PlayerPrefs.txt"), "sphereNum=10\n");
+        string first = PlayerRun.Run(PlayerRun.ToLevel(1) + "click ShopOpenButton\nclick Tool1\nclick BuyGoodsButton\npref jumpLevel\nclick BuyGoodsButton\nshow Warn\npref jumpLevel", rich);
         Assert.Contains("进入需要跳过的关卡中使用", PlayerRun.Line(first, "Warn"));
         Assert.DoesNotContain("jumpLevel=0", first);
         Assert.Equal(2, Count(first, "jumpLevel=1"));
@@ -283,7 +288,7 @@ public class ResultShopTests
         Assert.Contains("text=\"\"", PlayerRun.Line(silent, "Warn"));
         string asks = silent.Substring(silent.IndexOf("> click Tool4"));
         Assert.True(asks.IndexOf("HbCUnity.loadVideo") < asks.IndexOf("HbCUnity.showVideo"));
-        Assert.Equal("sphereNum=11111121", PlayerRun.Line(silent, "sphereNum"));
+        Assert.Equal("sphereNum=15", PlayerRun.Line(silent, "sphereNum"));
 
         LiveGame game = new LiveGame();
         game.Do(PlayerRun.ToLevel(2) + "click ShopOpenButton\nclick Tool4");
@@ -294,7 +299,7 @@ public class ResultShopTests
         Assert.Contains("功能暂未开放或者请检查网络", PlayerRun.Line(output, "Warn"));
         string next = output.Substring(output.IndexOf("> show Warn"));
         Assert.True(next.IndexOf("HbCUnity.loadVideo") < next.IndexOf("HbCUnity.showVideo"));
-        Assert.Equal(11111121, PlayerPrefs.GetInt("sphereNum"));
+        Assert.Equal(15, PlayerPrefs.GetInt("sphereNum"));
     }
 
     [Fact]

@@ -16,9 +16,6 @@ public class Business : MonoBehaviour {
     public static bool isGetChest;
     private void Awake()
     {
-        //小球初始化
-        PlayerPrefs.SetInt("sphereNum", 11111111);
-        PlayerPrefs.SetInt("cupNum", 11111111);
         isGetChest = false;
         //顶棚，背景皮肤状态
         if (!PlayerPrefs.HasKey("sphereSkin"))
@@ -85,10 +82,11 @@ public class Business : MonoBehaviour {
         }
         // Other scripts reach this through instance, so it is set in Awake, before any Start.
         instance = this;
+        //小球初始化
         if (!PlayerPrefs.HasKey("sphereNum"))
         {
-            PlayerPrefs.SetInt(sphereNum, 5);
-            PlayerPrefs.SetInt(cupNum, 0);
+            PlayerPrefs.SetInt("sphereNum", 5);
+            PlayerPrefs.SetInt("cupNum", 0);
 
             sphereCount = 5;
             cupCount = 0;

@@ -144,10 +144,15 @@ public class LevelTests
         LiveGame game = new LiveGame();
         game.Do(PlayerRun.ToLevel(8));
         PlayerPrefs.SetInt("sphereNum", 0);
-        string output = game.Do("click BeginButton\nshow ShopUI\nshow BuyGoodsButton\nshow Sphere");
+        PlayerPrefs.SetInt("jumpLevel", 1);
+        string output = game.Do("click ShopOpenButton\nclick Tool1\nclick CloseGoodsButton\nclick ShopCloseButton\n"
+            + "click BeginButton\nshow ShopUI\nshow BuyGoodsButton\nshow Sphere\nclick BuyGoodsButton\nwait 0.1");
         Assert.Contains("state=OpenGoods", PlayerRun.Line(output, "ShopUI"));
         Assert.Contains("sprite=guankanshiping", PlayerRun.Line(output, "BuyGoodsButton"));
         Assert.DoesNotContain("velocity", PlayerRun.Line(output, "Sphere"));
+        // The skip item picked before stays unused; the press asks only for the video.
+        Assert.Equal(1, PlayerPrefs.GetInt("jumpLevel"));
+        Assert.Equal(10, PlayerPrefs.GetInt("sphereNum"));
     }
 
     [Fact]

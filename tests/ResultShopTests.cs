@@ -172,11 +172,15 @@ public class ResultShopTests
         LiveGame game = new LiveGame();
         game.Do(PlayerRun.ToLevel(2));
         PlayerPrefs.SetInt("sphereNum", 9);
-        string output = game.Do("click TipsButton\nshow ShopUI\nshow BuyGoodsButton\nshow TipContent\nclick BuyGoodsButton\nwait 0.1");
+        PlayerPrefs.SetInt("jumpLevel", 1);
+        // The skip item picked before does not stay picked beside the ad item.
+        string output = game.Do("click ShopOpenButton\nclick Tool1\nclick CloseGoodsButton\nclick ShopCloseButton\n"
+            + "click TipsButton\nshow ShopUI\nshow BuyGoodsButton\nshow TipContent\nclick BuyGoodsButton\nwait 0.1");
         Assert.Contains("state=OpenGoods", PlayerRun.Line(output, "ShopUI"));
         Assert.Contains("sprite=guankanshiping", PlayerRun.Line(output, "BuyGoodsButton"));
         Assert.Contains("active=False", PlayerRun.Line(output, "TipContent"));
         Assert.Equal(19, PlayerPrefs.GetInt("sphereNum"));
+        Assert.Equal(1, PlayerPrefs.GetInt("jumpLevel"));
     }
 
     [Fact]

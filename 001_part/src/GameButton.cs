@@ -188,7 +188,12 @@ public class GameButton : MonoBehaviour
                 #region LockBuyShopGoods
                 // Without enough balls the shop opens straight on the watch-an-ad item. This
                 // mirrors the Tool4 branch, so BuyGoodsButton then requests a video.
+                isTool1 = false;
+                isTool2 = false;
+                isTool3 = false;
                 isTool4 = true;
+                isTool5 = false;
+                isTool6 = false;
                 GameObject.Find("ShopUI").GetComponent<Animator>().SetTrigger("OpenGoods");
                 GameObject.Find("Goods").transform.Find("LockImage").gameObject.SetActive(false);
                 GameObject.Find("Goods").transform.Find("LockText").gameObject.SetActive(false);

@@ -309,7 +309,12 @@ public class MyGameManager : MonoBehaviour
                 }
                 else
                 {
+                    GameButton.isTool1 = false;
+                    GameButton.isTool2 = false;
+                    GameButton.isTool3 = false;
                     GameButton.isTool4 = true;
+                    GameButton.isTool5 = false;
+                    GameButton.isTool6 = false;
                     GameObject.Find("ShopUI").GetComponent<Animator>().SetTrigger("OpenGoods");
 
                     GameObject.Find("Goods").transform.Find("LockImage").gameObject.SetActive(false);

@@ -73,7 +73,7 @@ public class MenuJobTests
     public void MuteStopsTheMusicAndCarriesIntoLevels()
     {
         string output = PlayerRun.Run(PlayerRun.ToMenu + "click Silence\nshow BackgroundMusic\nshow Silence\nclick Silence\nshow Silence\nclick Silence\n"
-            + "click \"LevelUI/SeleLevUI/Level/Level 1\"\nwait 0.6\nshow SilenceButton\nclick SilenceButton\nshow BackgroundMusic\nshow SilenceButton");
+            + "click UnLock51\nwait 0.5\nshow BackgroundMusic\nclick \"LevelUI/SeleLevUI/Level/Level 1\"\nwait 0.6\nshow SilenceButton\nclick SilenceButton\nshow BackgroundMusic\nshow SilenceButton");
         Assert.Contains("playing=False", PlayerRun.Line(output, "BackgroundMusic"));
         string[] menu = PlayerRun.Lines(output, "Silence");
         Assert.Contains("sprite=Silence ", menu[0]);
@@ -81,7 +81,10 @@ public class MenuJobTests
         string[] level = PlayerRun.Lines(output, "SilenceButton");
         Assert.Contains("sprite=Silence ", level[0]);
         Assert.Contains("sprite=NoSilence ", level[1]);
-        Assert.Contains("playing=True", PlayerRun.Lines(output, "BackgroundMusic")[1]);
+        string[] music = PlayerRun.Lines(output, "BackgroundMusic");
+        // The menu loaded again keeps the mute.
+        Assert.Contains("playing=False", music[1]);
+        Assert.Contains("playing=True", music[2]);
     }
 
     [Fact]

@@ -143,11 +143,12 @@ public class GameMenuManager : MonoBehaviour
     //设置静音
     public void SetSilence()
     {
-        // The button follows whether the music is playing, not isSilence, and it swaps the icon to
-        // match.
+        // The button follows whether the music is playing, not isSilence, and it swaps the icon and
+        // isSilence to match.
         if (backgroundMusic.GetComponent<AudioSource>().isPlaying)
         {
             backgroundMusic.GetComponent<AudioSource>().Stop();
+            isSilence = true;
             // The icon sprites come from prefabs under Resources that carry a SpriteRenderer. If
             // either prefab is missing, this throws.
             GameObject.Find("Silence").GetComponent<Image>().sprite =
@@ -157,6 +158,7 @@ public class GameMenuManager : MonoBehaviour
         else
         {
             backgroundMusic.GetComponent<AudioSource>().Play();
+            isSilence = false;
             GameObject.Find("Silence").GetComponent<Image>().sprite =
                 (Resources.Load("NoSilence") as GameObject).GetComponent<SpriteRenderer>().sprite;
         }

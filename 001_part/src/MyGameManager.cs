@@ -898,11 +898,13 @@ public class MyGameManager : MonoBehaviour
         if (GameMenuManager.instance.backgroundMusic.GetComponent<AudioSource>().isPlaying)
         {
             GameMenuManager.instance.backgroundMusic.GetComponent<AudioSource>().Stop();
+            GameMenuManager.isSilence = true;
             GameObject.Find("SilenceButton").GetComponent<Image>().sprite = (Resources.Load("Silence") as GameObject).GetComponent<SpriteRenderer>().sprite;
         }
         else
         {
             GameMenuManager.instance.backgroundMusic.GetComponent<AudioSource>().Play();
+            GameMenuManager.isSilence = false;
             GameObject.Find("SilenceButton").GetComponent<Image>().sprite = (Resources.Load("NoSilence") as GameObject).GetComponent<SpriteRenderer>().sprite;
         }
 

@@ -33,7 +33,10 @@ public class GameArea : MonoBehaviour {
         {
             Destroy(collision.gameObject);
             MyGameManager.twoBoxCount++;
-            GameObject.Find("TwoBoxCount").GetComponent<Text>().text = "x" + MyGameManager.twoBoxCount.ToString();
+            if (GameObject.Find("TwoBoxCount"))
+            {
+                GameObject.Find("TwoBoxCount").GetComponent<Text>().text = "x" + MyGameManager.twoBoxCount.ToString();
+            }
             if (!MyGameManager.isSphereMove)
             {
                 MyGameManager.instance.ChangeWhite(GameObject.Find("TwoBox"));
@@ -43,7 +46,10 @@ public class GameArea : MonoBehaviour {
         {
             Destroy(collision.gameObject);
             MyGameManager.threeBoxCount++;
-            GameObject.Find("ThreeBoxCount").GetComponent<Text>().text = "x" + MyGameManager.threeBoxCount.ToString();
+            if (GameObject.Find("ThreeBoxCount"))
+            {
+                GameObject.Find("ThreeBoxCount").GetComponent<Text>().text = "x" + MyGameManager.threeBoxCount.ToString();
+            }
             if (!MyGameManager.isSphereMove)
             {
                 MyGameManager.instance.ChangeWhite(GameObject.Find("ThreeBox"));

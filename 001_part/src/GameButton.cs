@@ -205,11 +205,11 @@ public class GameButton : MonoBehaviour
                 }
                 if (PlayerPrefs.GetInt("sphereSkin") == 2)
                 {
-                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin_6");
+                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin1_1");
                 }
                 if (PlayerPrefs.GetInt("sphereSkin") == 3)
                 {
-                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin1_1");
+                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin_6");
                 }
                 // The children of BuyGoodsButton are the price display, so hiding them leaves only
                 // the video sprite.
@@ -1069,11 +1069,11 @@ public class GameButton : MonoBehaviour
                 }
                 if (PlayerPrefs.GetInt("sphereSkin") == 2)
                 {
-                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin_6");
+                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin1_1");
                 }
                 if (PlayerPrefs.GetInt("sphereSkin") == 3)
                 {
-                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin1_1");
+                    GameObject.Find("GoodsShow").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Skin_6");
                 }
                 foreach (Transform item in GameObject.Find("BuyGoodsButton").transform)
                 {
@@ -1354,7 +1354,7 @@ public class GameButton : MonoBehaviour
                             item.gameObject.SetActive(false);
                         }
                         GameObject.Find("BuyGoodsButton").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Shop_6");
-                        PlayerPrefs.SetInt("buyBackGroundSkin", 2);
+                        PlayerPrefs.SetInt("buyBackGroundSkin2", 2);
                         PlayerPrefs.SetInt("backGroundSkin", 2);
                         SetSkin();
                     }
@@ -1386,7 +1386,7 @@ public class GameButton : MonoBehaviour
                             item.gameObject.SetActive(false);
                         }
                         GameObject.Find("BuyGoodsButton").GetComponent<Image>().sprite = spriteAtlas.GetSprite("Shop_6");
-                        PlayerPrefs.SetInt("buyBackGroundSkin", 2);
+                        PlayerPrefs.SetInt("buyBackGroundSkin3", 2);
                         PlayerPrefs.SetInt("backGroundSkin", 3);
                         SetSkin();
                     }
@@ -1473,9 +1473,9 @@ public class GameButton : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs only while both Tip and SphereGoodsImage are active. It reads layer 0 of the Warn
-        // animator.
-        if (GameObject.Find("Tip") && GameObject.Find("SphereGoodsImage"))
+        // Runs only while both Tip and SphereGoodsImage are active, and only for a button that
+        // found the Warn animator at Start. It reads layer 0 of that animator.
+        if (AnimInfo && GameObject.Find("Tip") && GameObject.Find("SphereGoodsImage"))
         {
 
             AnimatorStateInfo info = AnimInfo.GetCurrentAnimatorStateInfo(0);

@@ -326,11 +326,11 @@ public class MyGameManager : MonoBehaviour
                     }
                     else if (PlayerPrefs.GetInt("sphereSkin") == 2)
                     {
-                        GameObject.Find("GoodsShow").GetComponent<Image>().sprite = GameButton.spriteAtlas.GetSprite("Skin_6");
+                        GameObject.Find("GoodsShow").GetComponent<Image>().sprite = GameButton.spriteAtlas.GetSprite("Skin1_1");
                     }
                     else if (PlayerPrefs.GetInt("sphereSkin") == 3)
                     {
-                        GameObject.Find("GoodsShow").GetComponent<Image>().sprite = GameButton.spriteAtlas.GetSprite("Skin1_1");
+                        GameObject.Find("GoodsShow").GetComponent<Image>().sprite = GameButton.spriteAtlas.GetSprite("Skin_6");
                     }
 
                     // Every child of the buy button is hidden, so only the button's own sprite,

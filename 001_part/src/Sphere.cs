@@ -67,13 +67,14 @@ public class Sphere : MonoBehaviour
             // Until that trigger is crossed, the value is zero and no box breaks.
             if(m_preThreeVelocity.magnitude>1){
                 threeBox=collision.gameObject;
-                StartCoroutine(BoxThreeCollision());
+                StartCoroutine(BoxThreeCollision(threeBox));
             }
         }
 
 
     }
-    IEnumerator BoxThreeCollision(){
+    // Each hit gets its own box, so a second hit within 0.1 s does not take over the first.
+    IEnumerator BoxThreeCollision(GameObject threeBox){
         
 
         Vector2 destroyPos = threeBox.transform.position;

@@ -308,8 +308,10 @@ namespace HbSdk.Api
         public AndroidJavaObject getCurrentAct()
         {
             //获取当前activity
-            AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            return player.GetStatic<AndroidJavaObject>("currentActivity");
+            using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            {
+                return player.GetStatic<AndroidJavaObject>("currentActivity");
+            }
         }
 
     }

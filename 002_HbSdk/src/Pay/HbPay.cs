@@ -108,8 +108,10 @@ namespace HbSdk.Pay
         public AndroidJavaObject getCurrentAct()
         {
             //获取当前activity
-            AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            return player.GetStatic<AndroidJavaObject>("currentActivity");
+            using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            {
+                return player.GetStatic<AndroidJavaObject>("currentActivity");
+            }
         }
 
     }

@@ -42,8 +42,10 @@ namespace HbSdk.Umeng
         public AndroidJavaObject getCurrentAct()
         {
             //获取当前activity
-            AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            return player.GetStatic<AndroidJavaObject>("currentActivity");
+            using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            {
+                return player.GetStatic<AndroidJavaObject>("currentActivity");
+            }
         }
 
     }

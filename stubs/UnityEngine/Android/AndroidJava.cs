@@ -5,7 +5,7 @@ using UnityEngine.Android;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
         internal readonly IJavaObject target;
 
@@ -22,6 +22,13 @@ namespace UnityEngine
         public override string ToString()
         {
             return target.GetType().Name;
+        }
+
+        /// <summary>
+        /// The stand-in holds no JNI reference, so there is nothing to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 

@@ -250,8 +250,10 @@ namespace HbSdk.Api
         /// </summary>
         public AndroidJavaObject getCurrentAct()
         {
-            var jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            return jo.GetStatic<AndroidJavaObject>("currentActivity");
+            using (var jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            {
+                return jo.GetStatic<AndroidJavaObject>("currentActivity");
+            }
         }
 
     }

@@ -81,8 +81,10 @@ namespace HbSdk.Pay
         }
 
 		public AndroidJavaObject getCurrentAct(){
-			var jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			return jo.GetStatic<AndroidJavaObject>("currentActivity");
+			using (var jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+			{
+				return jo.GetStatic<AndroidJavaObject>("currentActivity");
+			}
 		}
 
     }

@@ -61,8 +61,10 @@ namespace HbSdk.Umeng
         }
 
 		public AndroidJavaObject getCurrentAct(){
-            var jo=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            return jo.GetStatic<AndroidJavaObject>("currentActivity");
+            using (var jo=new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            {
+                return jo.GetStatic<AndroidJavaObject>("currentActivity");
+            }
 		}
     }
 }

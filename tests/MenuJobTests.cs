@@ -106,8 +106,7 @@ public class MenuJobTests
     [Fact]
     public void LevelSelectShowsAChapterShrinksClosesAndLoadsAnUnlockedLevel()
     {
-        string data = PlayerRun.NewData();
-        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "sphereNum=5\ncupNum=19\n");
+        string data = PlayerRun.NewData("sphereNum=5\ncupNum=19\n");
         string output = PlayerRun.Run(PlayerRun.ToMenu + "click SelectLevelButton\nclick CloseLevUIButton\nshow LevelUI\nclick CloseLevUIButton\nshow LevelUI\n"
             + "click SelectLevelButton\nclick LevelChapter2\nshow \"Level/Level 21\"\nshow \"Level/Level 20\"\n"
             + "click LevelChapter1\nclick \"Level/Level 2\"\nwait 1\nclick \"Level/Level 1\"\nwait 0.4\nshow LevelName\nwait 0.2\nshow LevelName", data);

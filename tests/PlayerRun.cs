@@ -14,10 +14,17 @@ static class PlayerRun
 {
     public const string ToMenu = "send Logo LogoAnimaPlay\nwait 0.5\n";
 
-    public static string NewData()
+    /// <summary>
+    /// A new data folder, with these saved PlayerPrefs lines if given.
+    /// </summary>
+    public static string NewData(string prefs = null)
     {
         string dir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
+        if (prefs != null)
+        {
+            File.WriteAllText(Path.Combine(dir, "PlayerPrefs.txt"), prefs);
+        }
         return dir;
     }
 

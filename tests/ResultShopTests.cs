@@ -148,8 +148,7 @@ public class ResultShopTests
     [Fact]
     public void AHintCostsTenBallsAndCloseTipRestoresTheLevel()
     {
-        string data = PlayerRun.NewData();
-        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "sphereNum=15\n");
+        string data = PlayerRun.NewData("sphereNum=15\n");
         string output = PlayerRun.Run(PlayerRun.ToLevel(2) + "click TipsButton\npref sphereNum\nshow TipContent\nshow GameScene\nshow CloseTip\nshow TipName\n"
             + "click CloseTip\nshow GameScene\nshow CloseTip\nshow Teach\nshow TipContent", data);
         Assert.Equal("sphereNum=5", PlayerRun.Line(output, "sphereNum"));
@@ -261,16 +260,12 @@ public class ResultShopTests
     [Fact]
     public void ASkipLoadsTheNextLevelButNotInLevelOne()
     {
-        string rich = PlayerRun.NewData();
-        File.WriteAllText(Path.Combine(rich, "PlayerPrefs.txt"), "sphereNum=10\n");
-        string first = PlayerRun.Run(PlayerRun.ToLevel(1) + "click ShopOpenButton\nclick Tool1\nclick BuyGoodsButton\npref jumpLevel\nclick BuyGoodsButton\nshow Warn\npref jumpLevel", rich);
+        string first = PlayerRun.Run(PlayerRun.ToLevel(1) + "click ShopOpenButton\nclick Tool1\nclick BuyGoodsButton\npref jumpLevel\nclick BuyGoodsButton\nshow Warn\npref jumpLevel", PlayerRun.NewData("sphereNum=10\n"));
         Assert.Contains("进入需要跳过的关卡中使用", PlayerRun.Line(first, "Warn"));
         Assert.DoesNotContain("jumpLevel=0", first);
         Assert.Equal(2, Count(first, "jumpLevel=1"));
 
-        string data = PlayerRun.NewData();
-        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "jumpLevel=1\n");
-        string later = PlayerRun.Run(PlayerRun.ToLevel(2) + "click ShopOpenButton\nclick Tool1\nclick BuyGoodsButton\npref jumpLevel\nwait 0.6\nshow LevelName", data);
+        string later = PlayerRun.Run(PlayerRun.ToLevel(2) + "click ShopOpenButton\nclick Tool1\nclick BuyGoodsButton\npref jumpLevel\nwait 0.6\nshow LevelName", PlayerRun.NewData("jumpLevel=1\n"));
         Assert.Equal("jumpLevel=0", PlayerRun.Line(later, "jumpLevel"));
         Assert.Contains("text=\"关卡 3\"", PlayerRun.Line(later, "LevelName"));
     }

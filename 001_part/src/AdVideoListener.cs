@@ -102,10 +102,9 @@ public class AdVideoListener : HbAdListener
             // The bonus is four times the last Probability roll, so from 4 to 16 balls.
             Business.instance.AddSphereNum(Business.FourfoldRewardNum);
             MyGameManager.instance.PlayChangSphere("add", Business.FourfoldRewardNum);
-            int levelNum = MyGameManager.levelNumb;
             foreach (LevelTime l in Main.m_levelsTime)
             {
-                if (l.ID == levelNum.ToString())
+                if (l.ID == MyGameManager.levelNumb.ToString())
                 {
                     if (l.TimeRequest)
                     {

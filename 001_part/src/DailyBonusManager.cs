@@ -103,7 +103,6 @@ public class DailyBonusManager : MonoBehaviour
                 else
                 {
                     child.gameObject.GetComponent<Image>().color = Color.grey;
-                    GameObject effect = child.gameObject.transform.GetChild(0).gameObject;
                     child.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
             }
@@ -119,7 +118,6 @@ public class DailyBonusManager : MonoBehaviour
                 else
                 {
                     child.gameObject.GetComponent<Image>().color = Color.grey;
-                    GameObject effect = child.gameObject.transform.GetChild(0).gameObject;
                     child.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
             }
@@ -135,7 +133,6 @@ public class DailyBonusManager : MonoBehaviour
                 else
                 {
                     child.gameObject.GetComponent<Image>().color = Color.grey;
-                    GameObject effect = child.gameObject.transform.GetChild(0).gameObject;
                     child.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
             }
@@ -151,7 +148,6 @@ public class DailyBonusManager : MonoBehaviour
                 else
                 {
                     child.gameObject.GetComponent<Image>().color = Color.grey;
-                    GameObject effect = child.gameObject.transform.GetChild(0).gameObject;
                     child.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
             }
@@ -167,7 +163,6 @@ public class DailyBonusManager : MonoBehaviour
                 else
                 {
                     child.gameObject.GetComponent<Image>().color = Color.grey;
-                    GameObject effect = child.gameObject.transform.GetChild(0).gameObject;
                     child.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
             }
@@ -183,7 +178,6 @@ public class DailyBonusManager : MonoBehaviour
                 else
                 {
                     child.gameObject.GetComponent<Image>().color = Color.grey;
-                    GameObject effect = child.gameObject.transform.GetChild(0).gameObject;
                     child.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
             }
@@ -199,7 +193,6 @@ public class DailyBonusManager : MonoBehaviour
                 else
                 {
                     child.gameObject.GetComponent<Image>().color = Color.grey;
-                    GameObject effect = child.gameObject.transform.GetChild(0).gameObject;
                     child.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 }
             }

@@ -10,7 +10,7 @@ public class GameArea : MonoBehaviour {
         // manager.
         if (collision.gameObject.name == "Sphere")
         {
-            MyGameManager.instance.SphereBack(); ;
+            MyGameManager.instance.SphereBack();
         }
         // The names match instantiated copies, which Unity names with a "(Clone)" suffix. Renaming
         // the prefabs breaks this.

@@ -126,8 +126,7 @@ public class GameButton : MonoBehaviour
         {
             ADManager.banner.setVisibility(false);
             MyGameManager.isBlack = true;
-            int isAd = 0;
-            isAd = Random.Range(1, 10);
+            int isAd = Random.Range(1, 10);
             if (isAd > 1 && isAd == 2)
             {
                 MyGameManager.instance.NextScene();
@@ -415,11 +414,10 @@ public class GameButton : MonoBehaviour
             // Free fourfold path (level 1): the reward is added directly, with no video.
             Business.instance.AddSphereNum(Business.FourfoldRewardNum);
             MyGameManager.instance.PlayChangSphere("add", Business.FourfoldRewardNum);
-            int levelNumber = MyGameManager.levelNumb;
             // Level IDs are compared as strings, so level 5 matches ID "5".
             foreach (LevelTime levelTime in Main.m_levelsTime)
             {
-                if (levelTime.ID == levelNumber.ToString())
+                if (levelTime.ID == MyGameManager.levelNumb.ToString())
                 {
                     if (levelTime.TimeRequest)
                     {
@@ -479,8 +477,7 @@ public class GameButton : MonoBehaviour
             {
                 ADManager.banner.setVisibility(false);
                 MyGameManager.isBlack = true;
-                int isAd = 0;
-                isAd = Random.Range(1, 10);
+                int isAd = Random.Range(1, 10);
                 if (isAd > 1 && isAd == 2)
                 {
                     MyGameManager.instance.NextScene();
@@ -1132,8 +1129,7 @@ public class GameButton : MonoBehaviour
                                 GameObject.Find("ShopUI").GetComponent<Animator>().SetTrigger("Close");
                                 ADManager.banner.setVisibility(false);
                                 MyGameManager.isBlack = true;
-                                int isAd = 0;
-                                isAd = Random.Range(1, 10);
+                                int isAd = Random.Range(1, 10);
                                 // isUseJump is set before NextScene so the loaded level can tell
                                 // that it was reached by a skip.
                                 MyGameManager.isUseJump = true;

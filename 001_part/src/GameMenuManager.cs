@@ -39,9 +39,7 @@ public class GameMenuManager : MonoBehaviour
             backgroundMusic.GetComponent<AudioSource>().Stop();
 
         timer = 0;
-        // Find("Sphere") already returns a GameObject, so the extra .gameObject only hands back
-        // the same object.
-        sphere = GameObject.Find("Sphere").gameObject;
+        sphere = GameObject.Find("Sphere");
         selectLevUI = GameObject.Find("LevelUI").GetComponent<Animator>();
     }
 

@@ -58,7 +58,6 @@ public static class LevelSystem
         //文档节点定位
         XmlNodeList xlist = xdoc.DocumentElement.SelectNodes("/Levels/Level");
         List<LevelTime> result = new List<LevelTime>();
-        int count = 0;
         foreach (XmlElement xel in xlist)
         {
             LevelTime level = new LevelTime();
@@ -71,8 +70,6 @@ public static class LevelSystem
             else
                 level.TimeRequest = false;
             result.Add(level);
-    
-            count++;
           
 
         }

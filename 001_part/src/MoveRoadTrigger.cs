@@ -50,7 +50,6 @@ public class MoveRoadTrigger : MonoBehaviour
             endPosition = GameObject.Find("RoadMoves").transform.Find("RoadMove (3)").transform.Find("EndPosition").gameObject;
         }
 
-        startPosition = Vector3.zero;
         // The start point is read once, so the platform always returns to where it was when the
         // scene began.
         startPosition = moveRoad.transform.position;

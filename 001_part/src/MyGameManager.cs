@@ -84,7 +84,7 @@ public class MyGameManager : MonoBehaviour
 
         if(GameObject.Find("Sphere"))
         {
-            sphere = GameObject.Find("Sphere").gameObject;
+            sphere = GameObject.Find("Sphere");
         }
 
         oneBox = Resources.Load("Obj/BoxOne") as GameObject;
@@ -222,8 +222,7 @@ public class MyGameManager : MonoBehaviour
         // because it is static.
         foreach (Level le in Main.m_levels)
         {
-            int tempLevelNum = levelNumb + 1;
-            if (le.ID == tempLevelNum.ToString())
+            if (le.ID == (levelNumb + 1).ToString())
             {
                 if (le.UnLock)
                 {
@@ -242,8 +241,7 @@ public class MyGameManager : MonoBehaviour
         // played.
         foreach (LevelTime le in Main.m_levelsTime)
         {
-            int tempLevelNum = levelNumb;
-            if (le.ID == tempLevelNum.ToString())
+            if (le.ID == levelNumb.ToString())
             {
                 if (le.TimeRequest)
                 {
@@ -550,15 +548,13 @@ public class MyGameManager : MonoBehaviour
         {
             foreach (Level le in Main.m_levels)
             {
-                int tempLevelNum = levelNumb + 1;
-                if (le.ID == tempLevelNum.ToString())
+                if (le.ID == (levelNumb + 1).ToString())
                 {
                     if (le.UnLock)
                     {
                         foreach (LevelTime le1 in Main.m_levelsTime)
                         {
-                            int tempLevelNum1 = levelNumb;
-                            if (le1.ID == tempLevelNum1.ToString())
+                            if (le1.ID == levelNumb.ToString())
                             {
                                 if (le1.TimeRequest)
                                 {
@@ -670,8 +666,7 @@ public class MyGameManager : MonoBehaviour
         // matching entry, the panel is not refreshed.
         foreach (LevelTime le in Main.m_levelsTime)
         {
-            int tempLevelNum = levelNumb;
-            if (le.ID == tempLevelNum.ToString())
+            if (le.ID == levelNumb.ToString())
             {
                 if (le.TimeRequest)
                 {
@@ -704,7 +699,7 @@ public class MyGameManager : MonoBehaviour
         // IsFinishChallenge must run before the text and the branches below, because they read
         // challengeNum and isFinish from it.
         LevelTimeCount.instance.IsFinishChallenge(levelNumb);
-        GameObject.Find("ReachDesTimeUI").transform.Find("ChallengeText").transform.Find("RewardTime").gameObject.GetComponent<Text>().text = LevelTimeCount.challengeNum.ToString() + "s内过关，奖励一枚"; ;
+        GameObject.Find("ReachDesTimeUI").transform.Find("ChallengeText").transform.Find("RewardTime").gameObject.GetComponent<Text>().text = LevelTimeCount.challengeNum.ToString() + "s内过关，奖励一枚";
 
         if (isThisLevelTimeRewardGet)
         {
@@ -799,7 +794,7 @@ public class MyGameManager : MonoBehaviour
             {
                 if (child.gameObject.name == "Btnone" || child.gameObject.name == "BtnTwo")
                 {
-                    child.gameObject.SetActive(true); ;
+                    child.gameObject.SetActive(true);
                 }
                 else
                 {

@@ -191,9 +191,8 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
                         {
                             rayObject = Instantiate(ray, transform.position, Quaternion.identity);
                         }
-                        Vector2 rayPoint = Vector2.zero;
                         rayObject.SetActive(true);
-                        rayPoint = (Vector2)Camera.main.ScreenToWorldPoint(imgRect.position);
+                        Vector2 rayPoint = (Vector2)Camera.main.ScreenToWorldPoint(imgRect.position);
                         rayObject.transform.position = rayPoint;
                     }
                     else
@@ -232,7 +231,6 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
                 if (Check())
                 {
                     //将屏幕坐标转换为世界坐标，给编辑区的物体赋值坐标
-                    worldPosition = Vector2.zero;
                     worldPosition = (Vector2)Camera.main.ScreenToWorldPoint(transform.position);
 
                     placeObject[placeObjectIndex] = Instantiate(MyGameManager.selectObject, worldPosition, Quaternion.identity);
@@ -359,10 +357,9 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     /// </summary>
     private void BuidBlueWormhole(GameObject wormholeRoad)
     {
-        Vector2 boxSize = Vector2.zero;
         //获取目标位置
-        boxSize = wormholeRoad.transform.position;
-        Instantiate(MyGameManager.selectObject.gameObject, boxSize, Quaternion.Euler(wormholeRoad.transform.localEulerAngles));
+        Vector2 position = wormholeRoad.transform.position;
+        Instantiate(MyGameManager.selectObject, position, Quaternion.Euler(wormholeRoad.transform.localEulerAngles));
 
         //一次放置完成后将相关变量设置为false
         MyGameManager.isPlaceBlueWormh = false;
@@ -387,7 +384,7 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
         }
 
 
-        Destroy(wormholeRoad.gameObject);
+        Destroy(wormholeRoad);
         //放置结束停止相应的动画
         MyGameManager.instance.StopWormhPlaceAnim(GameObject.Find("BlueWormhole"));
 
@@ -399,10 +396,9 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     /// </summary>
     private void BuildYellowWormhole(GameObject wormRoad)
     {
-        Vector2 boxSize = Vector2.zero;
         //获取目标位置
-        boxSize = wormRoad.transform.position;
-        Instantiate(MyGameManager.selectObject, boxSize, Quaternion.Euler(wormRoad.transform.localEulerAngles));
+        Vector2 position = wormRoad.transform.position;
+        Instantiate(MyGameManager.selectObject, position, Quaternion.Euler(wormRoad.transform.localEulerAngles));
         //一次放置完成后将相关变量设置为false
         MyGameManager.instance.ChangeWhite(GameObject.Find("BlueWormhole"));
         MyGameManager.instance.ChangeWhite(GameObject.Find("OneBox"));
@@ -434,7 +430,7 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
             MyGameManager.isFinishWorm = true;
             GameObject.Find("Wormhole(Clone)").GetComponent<Collider2D>().isTrigger = true;
         }
-        Destroy(wormRoad.gameObject);
+        Destroy(wormRoad);
         MyGameManager.isPlaceYellowWormh = false;
 
         //放置结束停止相应的动画

@@ -7,7 +7,6 @@ public class Sphere : MonoBehaviour
     public Collider2D destination;
     Vector2 m_preTwoVelocity=Vector2.zero,m_preThreeVelocity=Vector2.zero;
     public GameObject threeBoxParticle;
-    GameObject threeBox;
     void Start()
     {
         if(GameObject.Find("Destination"))
@@ -52,12 +51,10 @@ public class Sphere : MonoBehaviour
         if (collision.gameObject.tag == "Stone")
         {
             ContactPoint2D point = collision.contacts[0];
-            Vector2 target = Vector2.zero;
-
             // Reflects the velocity recorded at the RecordVelocity trigger, not the post-contact
             // velocity. The speed stays the same and only the direction is mirrored about the
             // contact normal.
-            target = Vector2.Reflect(m_preTwoVelocity.normalized, point.normal);
+            Vector2 target = Vector2.Reflect(m_preTwoVelocity.normalized, point.normal);
 
             gameObject.GetComponent<Rigidbody2D>().velocity = target.normalized * m_preTwoVelocity.magnitude;
         }
@@ -66,8 +63,7 @@ public class Sphere : MonoBehaviour
             // The threshold uses the speed recorded at the RecordV trigger, not the impact speed.
             // Until that trigger is crossed, the value is zero and no box breaks.
             if(m_preThreeVelocity.magnitude>1){
-                threeBox=collision.gameObject;
-                StartCoroutine(BoxThreeCollision(threeBox));
+                StartCoroutine(BoxThreeCollision(collision.gameObject));
             }
         }
 

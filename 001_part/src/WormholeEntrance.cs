@@ -59,8 +59,7 @@ public class WormholeEntrance : MonoBehaviour
         {
             if (GameObject.FindGameObjectWithTag("Wormhole2").transform.eulerAngles == new Vector3(0, 0, 90))
             {//上下入口
-                Vector2 oldVelocityDir = Vector2.zero;
-                oldVelocityDir = new Vector2(1, 0);
+                Vector2 oldVelocityDir = new Vector2(1, 0);
 
                 comeGameObj.AddComponent<Rigidbody2D>();
                 comeGameObj.GetComponent<Rigidbody2D>().mass = 2;
@@ -85,8 +84,7 @@ public class WormholeEntrance : MonoBehaviour
         {   //左入口
             if (GameObject.FindGameObjectWithTag("Wormhole2").transform.eulerAngles == new Vector3(0, 0, 90))
             { //左右出口
-                Vector2 oldVelocityDir = Vector2.zero;
-                oldVelocityDir = new Vector2(1, 0);
+                Vector2 oldVelocityDir = new Vector2(1, 0);
 
                 comeGameObj.AddComponent<Rigidbody2D>();
                 comeGameObj.GetComponent<Rigidbody2D>().mass = 2;

@@ -213,8 +213,8 @@ static class Scenes
         }
         WormholeRoad(600, 350, 90);
 
-        GameObject area2 = At(Ui(ui, "PlayObjArea"), 400, 300);
-        ((RectTransform)area2.transform).sizeDelta = new Vector2(600, 300);
+        GameObject playArea = At(Ui(ui, "PlayObjArea"), 400, 300);
+        ((RectTransform)playArea.transform).sizeDelta = new Vector2(600, 300);
         // The toolbar's own PlaceObject is never greyed, so taps reach it while the ball moves.
         GameObject tools = Ui(ui, "PlaceObjectUI", typeof(PlaceObject));
         string[] names = { "OneBox", "TwoBox", "ThreeBox", "BlueWormhole", "YellowWormhole" };

@@ -51,15 +51,15 @@ public class DailyBonusManager : MonoBehaviour
             // The saved day is midnight, but now includes the time. A login yesterday and one at
             // 09:00 today are 33 hours apart, so Days is 1. Two calendar days apart gives Days 2,
             // which counts as a break.
-            DateTime ld = new DateTime(Year, Month, Day);
-            DateTime td = System.DateTime.Now;
+            DateTime lastDate = new DateTime(Year, Month, Day);
+            DateTime now = System.DateTime.Now;
             // Days truncates toward zero. A saved date one day ahead of now (for example -15
             // hours) reads as 0, "today". Two days ahead reads as -1, a break.
-            if ((td - ld).Days == 1)   //上次登录时间为昨天
+            if ((now - lastDate).Days == 1)   //上次登录时间为昨天
             {
                 return 1;
             }
-            else if ((td - ld).Days == 0)  //0代表今天
+            else if ((now - lastDate).Days == 0)  //0代表今天
             {
                 return 0;
             }

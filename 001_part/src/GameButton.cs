@@ -15,7 +15,7 @@ public class GameButton : MonoBehaviour
     /// Static, so every button shares one value. Update sets it from the "Warn" animator.
     /// </summary>
     public static bool isPlayed = true;
-    private Animator AnimInfo;
+    private Animator warnAnimator;
 
     /// <summary>
     /// These three flags record which shop tab is open. The tab handlers keep exactly one of them
@@ -62,10 +62,10 @@ public class GameButton : MonoBehaviour
         animator = this.GetComponent<Animator>();
         this.GetComponent<Button>().onClick.AddListener(OnClick);
 
-        // "Warn" exists only in some scenes. AnimInfo stays null where it is missing.
+        // "Warn" exists only in some scenes. warnAnimator stays null where it is missing.
         if (GameObject.Find("Warn"))
         {
-            AnimInfo = GameObject.Find("Warn").GetComponent<Animator>();
+            warnAnimator = GameObject.Find("Warn").GetComponent<Animator>();
         }
     }
     void OnClick()
@@ -126,8 +126,8 @@ public class GameButton : MonoBehaviour
         {
             ADManager.banner.setVisibility(false);
             MyGameManager.isBlack = true;
-            int isAd = Random.Range(1, 10);
-            if (isAd > 1 && isAd == 2)
+            int adRoll = Random.Range(1, 10);
+            if (adRoll > 1 && adRoll == 2)
             {
                 MyGameManager.instance.NextScene();
             }
@@ -477,8 +477,8 @@ public class GameButton : MonoBehaviour
             {
                 ADManager.banner.setVisibility(false);
                 MyGameManager.isBlack = true;
-                int isAd = Random.Range(1, 10);
-                if (isAd > 1 && isAd == 2)
+                int adRoll = Random.Range(1, 10);
+                if (adRoll > 1 && adRoll == 2)
                 {
                     MyGameManager.instance.NextScene();
 
@@ -1129,7 +1129,7 @@ public class GameButton : MonoBehaviour
                                 GameObject.Find("ShopUI").GetComponent<Animator>().SetTrigger("Close");
                                 ADManager.banner.setVisibility(false);
                                 MyGameManager.isBlack = true;
-                                int isAd = Random.Range(1, 10);
+                                int adRoll = Random.Range(1, 10);
                                 // isUseJump is set before NextScene so the loaded level can tell
                                 // that it was reached by a skip.
                                 MyGameManager.isUseJump = true;
@@ -1471,10 +1471,10 @@ public class GameButton : MonoBehaviour
     {
         // Runs only while both Tip and SphereGoodsImage are active, and only for a button that
         // found the Warn animator at Start. It reads layer 0 of that animator.
-        if (AnimInfo && GameObject.Find("Tip") && GameObject.Find("SphereGoodsImage"))
+        if (warnAnimator && GameObject.Find("Tip") && GameObject.Find("SphereGoodsImage"))
         {
 
-            AnimatorStateInfo info = AnimInfo.GetCurrentAnimatorStateInfo(0);
+            AnimatorStateInfo info = warnAnimator.GetCurrentAnimatorStateInfo(0);
             // A normalizedTime of 1 or more means the current Warn state has played through at
             // least once.
             if (info.normalizedTime >= 1.0)

@@ -108,7 +108,7 @@ public static class LevelSystem
 
     }
     //设置计时关
-    public static void SetLevelsTime1(int id, bool timeReques)
+    public static void SetLevelsTime1(int id, bool timeRequest)
     {
         XmlDocument xdoc = new XmlDocument();
         string path = Application.persistentDataPath + "/LevelTime.xml";
@@ -121,7 +121,7 @@ public static class LevelSystem
 
             if (int.Parse(xel.GetAttribute("id")) == id)
             {
-                if (timeReques == true)
+                if (timeRequest == true)
                     xel.SetAttribute("TimeRequest", "1");
                 else
                     xel.SetAttribute("TimeRequest", "0");

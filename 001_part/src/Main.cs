@@ -39,8 +39,8 @@ public class Main : MonoBehaviour
             {
                 // If the XML lists more levels than there are buttons, Find returns null and
                 // DataBind throws.
-                GameObject s1 = GameObject.Find("LevelUI/SeleLevUI/Level/Level " + i);
-                DataBind(s1, level);
+                GameObject levelButton = GameObject.Find("LevelUI/SeleLevUI/Level/Level " + i);
+                DataBind(levelButton, level);
                 i++;
             }
         }
@@ -54,8 +54,8 @@ public class Main : MonoBehaviour
             // their order.
             if (int.Parse(levelTime.ID) <= 64)
             {
-                GameObject s1 = GameObject.Find("LevelUI/SeleLevUI/Level/Level " + i);
-                TimeDataBind(s1, levelTime);
+                GameObject levelButton = GameObject.Find("LevelUI/SeleLevUI/Level/Level " + i);
+                TimeDataBind(levelButton, levelTime);
                 i++;
             }
         }
@@ -63,21 +63,21 @@ public class Main : MonoBehaviour
 
     private void DataBind(GameObject go, Level level)
     {
-        GameObject g;
+        GameObject lockIcon;
         //打开关卡
         if (level.UnLock == true)
         {
             // The lock sprites come from prefabs under Resources that carry a SpriteRenderer. If
             // either prefab is missing, this throws.
-            g = Resources.Load("Nolocked") as GameObject;
+            lockIcon = Resources.Load("Nolocked") as GameObject;
             go.GetComponent<Button>().enabled = true;
         }
         else
         {
-            g = Resources.Load("Locked") as GameObject;
+            lockIcon = Resources.Load("Locked") as GameObject;
             go.GetComponent<Button>().enabled = false;
         }
-        go.GetComponent<Image>().sprite = g.GetComponent<SpriteRenderer>().sprite;
+        go.GetComponent<Image>().sprite = lockIcon.GetComponent<SpriteRenderer>().sprite;
     }
     //计时关显示标志
     private void TimeDataBind(GameObject go, LevelTime level)

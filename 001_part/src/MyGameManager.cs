@@ -1175,28 +1175,28 @@ public class MyGameManager : MonoBehaviour
     /// "reduce" shows num unchanged, so callers pass a negative value to get a minus sign. For
     /// example, -1 is shown as "-1". "add" prepends "+".
     /// </summary>
-    public void PlayChangSphere(string count,int num)
+    public void PlayChangSphere(string change,int num)
     {
-        if(count == "add")
+        if(change == "add")
         {
             GameObject.Find("SphereChangeNum").GetComponent<Text>().text = "+" + num;
             GameObject.Find("SphereChange").GetComponent<Animator>().SetTrigger("Play");
         }
-        if(count == "reduce")
+        if(change == "reduce")
         {
             GameObject.Find("SphereChangeNum").GetComponent<Text>().text = num.ToString();
             GameObject.Find("SphereChange").GetComponent<Animator>().SetTrigger("Play");
         }
     }
 
-    public void PlayChangPower(string count, int num)
+    public void PlayChangPower(string change, int num)
     {
-        if (count == "add")
+        if (change == "add")
         {
             GameObject.Find("PowerChangeNum").GetComponent<Text>().text = "+" + num;
             GameObject.Find("PowerChange").GetComponent<Animator>().SetTrigger("Play");
         }
-        if (count == "reduce")
+        if (change == "reduce")
         {
             GameObject.Find("PowerChangeNum").GetComponent<Text>().text = num.ToString(); 
             GameObject.Find("PowerChange").GetComponent<Animator>().SetTrigger("Play");

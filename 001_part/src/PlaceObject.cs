@@ -36,8 +36,8 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 
     GameObject hitObj;
 
-    float t1 = 0;
-    float t2;
+    float lastPressTime = 0;
+    float pressTime;
     Vector3 roadBWormPos;
     Vector3 roadBWormRot;
 
@@ -465,12 +465,12 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
         }
         
     }
-    private void DeleteYellowWormh(GameObject blueWormh)
+    private void DeleteYellowWormh(GameObject yellowWormh)
     {
         MyGameManager.isDeleteingWorm = true;
         isYellWorm = true;
-        roadYWormPos = blueWormh.transform.position;
-        roadYWormRot = blueWormh.transform.localEulerAngles;
+        roadYWormPos = yellowWormh.transform.position;
+        roadYWormRot = yellowWormh.transform.localEulerAngles;
         Invoke("BuildRoadWorm", 0.2f);
         MyGameManager.instance.ChangeWhite(GameObject.Find("YellowWormhole"));
         // Removing the exit turns a remaining entrance back into a solid collider.
@@ -572,11 +572,11 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
                     if (!MyGameManager.isPlaceBlueWormh && !MyGameManager.isPlaceYellowWormh)
                     {
                         // A double tap is two presses within 0.5 s of real time, unaffected by
-                        // timeScale. Presses at 3.2 s and 3.6 s return the piece. t1 moves on
-                        // every press that reaches this check, so a third quick press counts
-                        // again.
-                        t2 = Time.realtimeSinceStartup;
-                        if (t2 - t1 < 0.5)
+                        // timeScale. Presses at 3.2 s and 3.6 s return the piece. lastPressTime
+                        // moves on every press that reaches this check, so a third quick press
+                        // counts again.
+                        pressTime = Time.realtimeSinceStartup;
+                        if (pressTime - lastPressTime < 0.5)
                         {
                             if (!MyGameManager.isSphereMove)
                             {
@@ -638,7 +638,7 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
                             }
 
                         }
-                        t1 = t2;
+                        lastPressTime = pressTime;
                     }
 
                 }

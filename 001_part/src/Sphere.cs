@@ -74,7 +74,7 @@ public class Sphere : MonoBehaviour
         
 
         Vector2 destroyPos = threeBox.transform.position;
-         GameObject g=Instantiate(threeBoxParticle,destroyPos,Quaternion.identity);
+         GameObject particle=Instantiate(threeBoxParticle,destroyPos,Quaternion.identity);
        
         // The box leaves its spot at once, while the particle plays where it stood.
         threeBox.transform.position= new Vector2(-8f,-8f);
@@ -84,7 +84,7 @@ public class Sphere : MonoBehaviour
 
         yield return new WaitForSeconds(2f);
         // The particle is removed 2.1 seconds after the hit in total.
-        Destroy(g);
+        Destroy(particle);
 
     }
 }

@@ -7,9 +7,9 @@ using HbSdk;
 public class Youmeng : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		HbSdk.Umeng.HbUmeng hU = new HbSdk.Umeng.HbUmeng ();
+		HbSdk.Umeng.HbUmeng umeng = new HbSdk.Umeng.HbUmeng ();
 		// Event id must match one registered on the analytics side.
-		hU.onEvent ("myeventId");
+		umeng.onEvent ("myeventId");
 
 	}	
 	// Update is called once per frame

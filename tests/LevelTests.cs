@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Level play, J9 to J16 and J24, in levels reached from the menu.
+/// Level play and tutorials, in levels reached from the menu.
 /// </summary>
 public class LevelTests
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu's jobs J3 to J8, from the logo into the menu scene.
+/// The menu's jobs, from the logo into the menu scene.
 /// </summary>
 public class MenuJobTests
 {

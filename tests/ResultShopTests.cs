@@ -5,7 +5,7 @@ using UnityEngine.Android;
 using Xunit;
 
 /// <summary>
-/// Results, rewards, shop, hints and ads in play: J17 to J23, from levels reached through the menu.
+/// Results, rewards, shop, hints and ads in play, from levels reached through the menu.
 /// </summary>
 public class ResultShopTests
 {

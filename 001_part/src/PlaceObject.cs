@@ -192,7 +192,7 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
                             rayObject = Instantiate(ray, transform.position, Quaternion.identity);
                         }
                         rayObject.SetActive(true);
-                        Vector2 rayPoint = (Vector2)Camera.main.ScreenToWorldPoint(imgRect.position);
+                        Vector2 rayPoint = Camera.main.ScreenToWorldPoint(imgRect.position);
                         rayObject.transform.position = rayPoint;
                     }
                     else
@@ -231,7 +231,7 @@ public class PlaceObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
                 if (Check())
                 {
                     //将屏幕坐标转换为世界坐标，给编辑区的物体赋值坐标
-                    worldPosition = (Vector2)Camera.main.ScreenToWorldPoint(transform.position);
+                    worldPosition = Camera.main.ScreenToWorldPoint(transform.position);
 
                     placeObject[placeObjectIndex] = Instantiate(MyGameManager.selectObject, worldPosition, Quaternion.identity);
                     // The toolbar image always snaps back to its slot, and a copy of the selected
